@@ -1,0 +1,13 @@
+namespace MonitoringService.DataTransferObjects;
+
+using MonitoringService.Enums;
+
+/// <summary>
+/// Typed hourly counterpart of the raw string-based entry.
+/// </summary>
+public class HhtWinSensorEntryHourlyDto(DateAndHour timestamp, HhtWinAction action)
+{
+    public HhtWinAction Action { get; } = action;
+
+    public DateAndHour Timestamp { get; } = timestamp;
+}

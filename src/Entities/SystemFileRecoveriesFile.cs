@@ -1,0 +1,25 @@
+namespace MonitoringService.Entities;
+
+/// <summary>
+/// Immutable snapshot of recovery counters; values are stored as given, with no range or sign
+/// check.
+/// </summary>
+public class SystemFileRecoveriesFile
+{
+    public SystemFileRecoveriesFile(int numberOfErrors, int numberOfApplicationExecutions, int numberOfUses)
+    {
+        this.NumberOfErrors = numberOfErrors;
+        this.NumberOfApplicationExecutions = numberOfApplicationExecutions;
+        this.NumberOfUses = numberOfUses;
+    }
+
+    /// <summary>
+    /// The constructor takes errors first, but all three are plain ints, so a swapped argument
+    /// compiles silently.
+    /// </summary>
+    public int NumberOfApplicationExecutions { get; }
+
+    public int NumberOfErrors { get; }
+
+    public int NumberOfUses { get; }
+}

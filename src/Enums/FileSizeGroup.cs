@@ -1,0 +1,23 @@
+namespace MonitoringService.Enums
+{
+    /// <summary>
+    /// Values have gaps (10, 30, 100), so code must not assume they are contiguous or iterate by
+    /// incrementing.
+    /// </summary>
+    public enum FileSizeGroup
+    {
+        Azure = 1,
+        Blue = 2,
+        Crimson = 3,
+        Dodger = 4,
+        Indigo = 5,
+        Lemon = 6,
+        Mint = 7,
+        Navy = 8,
+        Orange = 9,
+        Pink = 10,
+        Red = 30,
+        Silver = 100,
+        Yellow = 101
+    }
+}

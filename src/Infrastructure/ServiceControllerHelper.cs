@@ -1,0 +1,42 @@
+using System;
+using System.ServiceProcess;
+using Common.Logging;
+
+namespace MonitoringService.Infrastructure
+{
+    /// <summary>
+    /// Class to wrap ServiceController calls.
+    /// </summary>
+    public class ServiceControllerHelper
+    {
+        /// <summary>
+        /// The return value is never null despite the nullable type: 0 running, 1 any other state,
+        /// 2 on any exception.
+        /// </summary>
+        private static readonly ILog Logger = LogManager.GetLogger(typeof(ServiceControllerHelper));
+
+        /// <summary>
+        /// Gets the service state for the service with the provided service name.
+        /// </summary>
+        /// <param name="serviceName">The name of the service to get the state for.</param>
+        /// <returns>0 if the service state is equal to <see cref="ServiceControllerStatus.Running"/>, 1 if the service
+        /// was found but is in a different state or <c>2</c>. <c>2</c> will be returned if the service does not exist
+        /// or an exception occurs during the check.</returns>
+        public int? GetServiceState(string serviceName)
+        {
+            try
+            {
+                // The controller is not disposed here. Reading Status throws
+                // InvalidOperationException for an unknown service name, which yields 2.
+                var sc = new ServiceController(serviceName);
+                return sc.Status == ServiceControllerStatus.Running ? 0 : 1;
+            }
+            catch (Exception e)
+            {
+                Logger.Error("Error @ GetServiceState for '" + serviceName + "'.", e);
+
+                return 2;
+            }
+        }
+    }
+}
