@@ -1,6 +1,6 @@
 namespace MonitoringService.DataTransferObjects;
 
-using MonitoringService.Enums;
+using Enums;
 
 /// <summary>
 /// Raw per-event entry; CreatedAt keeps full time resolution, unlike the hourly variant.

@@ -1,6 +1,6 @@
 namespace MonitoringService.DataTransferObjects;
 
-using MonitoringService.Enums;
+using Enums;
 
 /// <summary>
 /// Hourly aggregate key; equal entries can be grouped because DateAndHour compares by value.

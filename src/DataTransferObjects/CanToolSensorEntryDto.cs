@@ -1,6 +1,6 @@
 namespace MonitoringService.DataTransferObjects;
 
-using MonitoringService.Enums;
+using Enums;
 
 public class CanToolSensorEntryDto
 {

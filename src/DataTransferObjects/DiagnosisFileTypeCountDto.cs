@@ -2,7 +2,7 @@ namespace MonitoringService.DataTransferObjects
 {
     using System;
 
-    using MonitoringService.Enums;
+    using Enums;
 
     /// <summary>
     /// The diagnosis file type count dto.

@@ -1,6 +1,6 @@
 namespace MonitoringService.DataTransferObjects;
 
-using MonitoringService.Enums;
+using Enums;
 
 /// <summary>
 /// Per-type document counts; printed comes before received in the constructor but both are int, so

@@ -1,6 +1,6 @@
 namespace MonitoringService.DataTransferObjects;
 
-using MonitoringService.Enums;
+using Enums;
 
 /// <summary>
 /// Typed hourly counterpart of the raw string-based entry.

@@ -1,7 +1,7 @@
 namespace MonitoringService.DataTransferObjects;
 
 using System;
-using MonitoringService.Enums;
+using Enums;
 
 /// <summary>
 /// Raw event entry carrying a session id and the action both as an enum and as a name.

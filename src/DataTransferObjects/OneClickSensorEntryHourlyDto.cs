@@ -1,6 +1,6 @@
 namespace MonitoringService.DataTransferObjects;
 
-using MonitoringService.Enums;
+using Enums;
 
 /// <summary>
 /// Same shape as the raw entry, but time is truncated to a DateAndHour so entries can be grouped

@@ -2,7 +2,7 @@ namespace MonitoringService.DataTransferObjects;
 
 using System;
 using System.Collections.Generic;
-using MonitoringService.Entities;
+using Entities;
 
 /// <summary>
 /// Reporting payload with opaque field names. K46 and K67 are absent, so the numbering is not

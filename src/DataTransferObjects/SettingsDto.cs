@@ -1,6 +1,6 @@
 namespace MonitoringService.DataTransferObjects
 {
-    using MonitoringService.Enums;
+    using Enums;
 
     /// <summary>
     /// The settings dto.

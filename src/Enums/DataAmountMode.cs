@@ -6,7 +6,7 @@ namespace MonitoringService.Enums
     /// </summary>
     public enum DataAmountMode
     {
-        Startup,
+        Minimal,
         Shutdown,
         Default
     }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Utility.Extensions;
 
 namespace MonitoringService.DataTransferObjects.Mapper
 {

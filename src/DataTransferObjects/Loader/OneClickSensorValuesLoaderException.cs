@@ -1,0 +1,11 @@
+using System;
+
+namespace MonitoringService.DataTransferObjects.Loader
+{
+	public class OneClickSensorValuesLoaderException : Exception
+	{
+		public OneClickSensorValuesLoaderException(string message, Exception innerException) : base(message, innerException)
+		{
+		}
+	}
+}

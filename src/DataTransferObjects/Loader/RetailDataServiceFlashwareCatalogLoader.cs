@@ -1,0 +1,12 @@
+using Newtonsoft.Json;
+
+namespace MonitoringService.DataTransferObjects.Loader
+{
+	public class RetailDataServiceFlashwareCatalogLoader : RetailDataServiceLoader<RetailDataServiceFlashwareCatalog>
+	{
+		public RetailDataServiceFlashwareCatalogLoader(string uri)
+			: base(uri, JsonConvert.DeserializeObject<RetailDataServiceFlashwareCatalog>)
+		{
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace MonitoringService.Exceptions
+{
+    public class NetworkHelperException : Exception
+    {
+        public NetworkHelperException(string message, Exception innerException) : base(message, innerException)
+        {
+        }
+    }
+}
