@@ -58,7 +58,7 @@ namespace MonitoringService.Infrastructure
                 }
                 catch (Exception e)
                 {
-                    Logger.Warn($"Could not read update center event log entry '{entry.Message}'. Will skip it.", e);
+                    Logger.Warn($"Could not read update center event log entry '{entry.Message}': {e.Message} Will skip it.");
                 }
             }
 
