@@ -1,4 +1,5 @@
 using MonitoringService.DataTransferObjects;
+using MonitoringService.DataTransferObjects.Loader;
 using MonitoringService.Enums;
 using MonitoringService.Helper;
 using MonitoringService.Infrastructure;
@@ -76,5 +77,15 @@ public class UsageTests
         Assert.Null(OneClickSensorHelper.OneClickSensorData(Path.Combine(TestDevice.Data, "missing.log"), "x.tmp", FileOperationHelper, 7));
         Assert.Null(ApplicationUsageSensorHelper.GetApplicationUsageSensorData("XENTRY Scope NVH", ApplicationUsageTriggerAction.Started, broken,
             broken + ".tmp", 7, FileOperationHelper));
+        Assert.Throws<ApplicationUsageSensorValuesLoaderException>(() => new ApplicationUsageSensorValuesLoader("XENTRY Scope NVH",
+            ApplicationUsageTriggerAction.Started, broken, broken + ".tmp", FileOperationHelper));
+    }
+
+    [Fact]
+    public void AWorkingCopyThatCannotBeMadeIsAnError()
+    {
+        var missing = Path.Combine(TestDevice.Data, "missing.log");
+
+        Assert.Throws<IOException>(() => new FileOperationHelper(Path.Combine(TestDevice.Data, "temp")).CreateWorkingCopy(missing, missing + ".tmp"));
     }
 }

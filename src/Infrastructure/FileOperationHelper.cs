@@ -53,8 +53,8 @@ namespace MonitoringService.Infrastructure
             this.CreateDirectory(this._applicationTempFolder);
 
             // The counter reaches 6 before this branch runs, so a file gets the first attempt plus
-            // six retries, seven in total, about 12 seconds of sleeping, before giving up
-            // silently. The caller gets no error.
+            // six retries, seven in total, about 12 seconds of sleeping, before giving up with an
+            // IOException, so that the caller reads no stale or missing working copy.
             if (this._copyFileRetryCounter > 5)
             {
                 // max number of retries reached, cannot process file
@@ -63,7 +63,7 @@ namespace MonitoringService.Infrastructure
                 Logger.Info("max number of file copy retries reached. Cannot process file!");
                 Console.WriteLine("max number of file copy retries reached. Cannot process file!");
 
-                return;
+                throw new IOException("Could not create a working copy of " + originalFilePath + ".");
             }
 
             try

@@ -37,14 +37,14 @@ namespace MonitoringService.DataTransferObjects.Loader
 		{
 			try
 			{
-				// Select is lazy, so bad JSON throws during ToList in the constructor, outside
-				// this catch. Blank lines become null and are filtered out later.
+				// ToList parses every line here, so bad JSON lands in this catch. Blank lines
+				// become null and are filtered out later.
 				return File.ReadAllLines(filename).Select(line =>
 				{
 					return !string.IsNullOrWhiteSpace(line)
 						? JsonConvert.DeserializeObject<ApplicationUsageSensorEntryDto>(line)
 						: null;
-				});
+				}).ToList();
 			}
 			catch (Exception e)
 			{

@@ -26,9 +26,9 @@ namespace MonitoringService.DataTransferObjects.Loader
 		{
 			try
 			{
-				// Lazy Select: parse errors throw during ToList, outside this catch. Blank lines
+				// ToList parses every line here, so parse errors land in this catch. Blank lines
 				// can yield null entries, which are kept.
-				return File.ReadAllLines(filename).Select(JsonConvert.DeserializeObject<OneClickSensorEntryDto>);
+				return File.ReadAllLines(filename).Select(JsonConvert.DeserializeObject<OneClickSensorEntryDto>).ToList();
 			}
 			catch (Exception e)
 			{
