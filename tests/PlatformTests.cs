@@ -26,6 +26,20 @@ public class PlatformTests
         Assert.Equal("[Release]:[2026.12];[Flashware]:[2026.11.5]", data.Xus21MetaStatus);
         Assert.Equal("OnPremise", data.Xus21Mode);
         Assert.Equal("RDS-4711", data.Xus21RdsId);
+        Assert.Equal("Online", data.Xus21RdsState);
+    }
+
+    [Fact]
+    public void TheUpdateServiceStateIsKeptPerDataDistributionType()
+    {
+        TestDevice.StandIn();
+        var platform = new DiagnosisPlatformApiHelper();
+        Assert.Equal("RDS-4711", platform.GetXusStateInformationProperties("Release").RdsState.SystemNumber);
+
+        TestDevice.StandIn(new { GetXusState = new { RdsState = new { SystemNumber = "RDS-0815" } } });
+
+        Assert.Equal("RDS-0815", platform.GetXusStateInformationProperties("Flashware").RdsState.SystemNumber);
+        Assert.Equal("RDS-4711", platform.GetXusStateInformationProperties("Release").RdsState.SystemNumber);
     }
 
     [Fact]

@@ -1209,7 +1209,7 @@ namespace MonitoringService.Entities
         public string Xus21RdsState
         {
             get => this._xus21RdsState ?? (this._xus21RdsState = this._diagnosisPlatformApiHelper.GetXus21StateValue(this._diagnosisPlatformApiHelper
-                       .GetXusStateInformationProperties(""), XusStateInformationProperty.LocalStateState));
+                       .GetXusStateInformationProperties(""), XusStateInformationProperty.RdsStateState));
             private set => this._xus21RdsState = value;
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Common.Logging;
@@ -34,10 +35,10 @@ namespace MonitoringService.Infrastructure
         private readonly Platform _platformApi;
 
         /// <summary>
-        /// Null means "not fetched yet"; once a state object is stored it is returned for the life
-        /// of this instance and never refreshed.
+        /// One state per data distribution type; a type without a state is not fetched yet. Once a
+        /// state object is stored it is returned for the life of this instance and never refreshed.
         /// </summary>
-        private IXusStateInformation _cachedXusStateInfo = null;
+        private readonly ConcurrentDictionary<string, IXusStateInformation> _cachedXusStateInfo = new ConcurrentDictionary<string, IXusStateInformation>();
         /// <summary>
         /// -1 marks "not fetched"; a failed call leaves it at -1 so the next read retries the
         /// platform call.
@@ -433,8 +434,7 @@ namespace MonitoringService.Infrastructure
         {
             var metaStatusInfo = new List<string>();
 
-            // Uses the cached state if present; since the cache ignores the data distribution
-            // type, whichever type was fetched first is what is returned.
+            // Uses the cached state of the default data distribution type if present.
             var xusStateInfo = GetXusStateInformationProperties("");
             if (xusStateInfo == null)
             {
@@ -515,7 +515,7 @@ namespace MonitoringService.Infrastructure
         {
             // The check and the assignment inside the task are not synchronized, so concurrent
             // callers can start several downloads.
-            if (_cachedXusStateInfo == null)
+            if (!_cachedXusStateInfo.TryGetValue(dataDistributionType, out var cachedXusStateInfo) || cachedXusStateInfo == null)
             {
                 //Get Xus State Information properties (Including local and rds state information)
                 //Due to an long running/unexpected wait with a timeout exception call the state information asynchronous
@@ -528,7 +528,7 @@ namespace MonitoringService.Infrastructure
                             .GetXusState();
                         // Written from the background task; if this happens after the timeout, the
                         // current call still returns null but later calls see the value.
-                        _cachedXusStateInfo = xusStateInfo;
+                        _cachedXusStateInfo[dataDistributionType] = xusStateInfo;
                     }
                     catch (TaskCanceledException)
                     {
@@ -565,7 +565,7 @@ namespace MonitoringService.Infrastructure
                 }
             }
 
-            return _cachedXusStateInfo;
+            return _cachedXusStateInfo.TryGetValue(dataDistributionType, out cachedXusStateInfo) ? cachedXusStateInfo : null;
         }
 
         /// <summary>
