@@ -1,4 +1,5 @@
 using MonitoringService.Enums;
+using MonitoringService.Factories;
 using MonitoringService.Infrastructure;
 using Xunit;
 
@@ -18,6 +19,12 @@ public class InstallationTests
         Assert.Equal(2, data.Xus21CrashCount);
         Assert.Equal(new Dictionary<string, string> { ["MonitoringService"] = "1.0.0.0" }, data.AssemblyNameAndVersion);
         Assert.Equal((1, 2), (data.XentryStartMode.Offline, data.XentryStartMode.Online));
+        using (var log = new EventLogFactory().Create())
+        {
+            log.Log = "Application";
+            var entries = log.ReducedEventLogEntries.Count;
+            Assert.Equal(entries, log.ReducedEventLogEntries.Count);
+        }
     }
 
     [Fact]

@@ -31,13 +31,13 @@ namespace MonitoringService.Factories
         }
 
         /// <summary>
-        /// Each read appends all current entries to the same list without clearing it, so reading
-        /// twice returns every entry twice.
+        /// Each read refills the list with the current entries.
         /// </summary>
         public List<ReducedEventLogEntry> ReducedEventLogEntries
         {
             get
             {
+                _reducedEventLogEntries.Clear();
                 foreach (EventLogEntry eventLogEntry in _instance.Entries)
                 {
                     _reducedEventLogEntries.Add(new ReducedEventLogEntry(eventLogEntry.Source, eventLogEntry.Message, eventLogEntry.EntryType));
