@@ -109,8 +109,9 @@ namespace MonitoringService
 
         protected override void OnStart(string[] args)
         {
-            // This guard keeps a repeated OnStart from starting a second worker thread.
-            if (_workerThread == null)
+            // This guard keeps a repeated OnStart from starting a second worker thread, and a
+            // service without settings from starting one at all.
+            if (_workerThread == null && _sensorDataApplication != null)
             {
                 // OnStart must return promptly, so the work runs on its own thread. As a
                 // foreground thread it keeps the process alive until HandleStartupEvent returns.
@@ -134,7 +135,7 @@ namespace MonitoringService
         protected override void OnStop()
         {
             Logger.Info("Service received OnStop event and will exit.");
-            _sensorDataApplication.HandleShutdownEvent();
+            _sensorDataApplication?.HandleShutdownEvent();
         }
 
         protected override void Dispose(bool disposing)

@@ -89,7 +89,9 @@ public class ServiceTests
         TestDevice.Backend.Clear();
         TestDevice.Log.Clear();
 
-        Assert.ThrowsAny<Exception>(() => new Service());
+        var service = new Service();
+        service.RunOnStart();
+        service.RunOnStop();
 
         Thread.Sleep(500);
         Assert.Contains(TestDevice.Log.LoggerEvents, e => e.RenderedMessage.StartsWith("Application settings not available."));
