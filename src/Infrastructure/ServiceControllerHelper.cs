@@ -26,9 +26,9 @@ namespace MonitoringService.Infrastructure
         {
             try
             {
-                // The controller is not disposed here. Reading Status throws
-                // InvalidOperationException for an unknown service name, which yields 2.
-                var sc = new ServiceController(serviceName);
+                // Reading Status throws InvalidOperationException for an unknown service name,
+                // which yields 2.
+                using var sc = new ServiceController(serviceName);
                 return sc.Status == ServiceControllerStatus.Running ? 0 : 1;
             }
             catch (Exception e)

@@ -370,7 +370,7 @@ namespace MonitoringService.Infrastructure
                             // Check if filename starts with "recovery_20" to exclude other things like "partitonFS.txt"
                             if (recoveryFile.Name.ToLower().StartsWith("recovery_20"))
                             {
-                                if (recoveryFile.CreationTime > youngestRecoveryDate)
+                                if (recoveryFile.LastWriteTime > youngestRecoveryDate)
                                 {
                                     youngestRecoveryDate = recoveryFile.LastWriteTime;
                                 }
