@@ -7,8 +7,8 @@ using MonitoringService.Infrastructure;
 namespace MonitoringService.DataTransferObjects.Loader
 {
 	/// <summary>
-	/// Reads an XML status file through a working copy. When the copy cannot be read or
-	/// deserialized, Dto stays null.
+	/// Reads an XML status file through a working copy. A copy that cannot be made throws; when
+	/// the copy cannot be read or deserialized, Dto stays null.
 	/// </summary>
 	public abstract class XmlFileLoader<TDto> where TDto : class
 	{
