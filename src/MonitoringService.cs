@@ -49,7 +49,7 @@ namespace MonitoringService
             // These three literals repeat the retry count and timeouts passed positionally to
             // SensorDataApplication below, so a change to one place must be made in both.
             Logger.Info(string.Format("Maximum request retries set to {0} with a timeout of {1}ms or {2}ms.",
-                (short)3, 480000,
+                3, 480000,
                 10000));
 
             Logger.Info("Service Logging directory is USERDATAFOLDER\\logs\\MonitorBetriebsbereitschaft\\UC1MonitoringService.log");

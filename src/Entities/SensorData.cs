@@ -427,9 +427,7 @@ namespace MonitoringService.Entities
                 switch (this._diagnosisPlatformApiHelper.PlatformId)
                 {
                     case (int)Enums.OperatingSystem.XentryDiagnosisPad:
-                        this._fullRecoveries = this._fullRecoveries
-                                               ?? (this._fullRecoveries =
-                                                   this._valueHelper.GetNumberOfFullRecoveries());
+                        this._fullRecoveries ??= this._valueHelper.GetNumberOfFullRecoveries();
                         break;
 
                     case (int)Enums.OperatingSystem.XentryDiagnosisPad2:
@@ -558,9 +556,7 @@ namespace MonitoringService.Entities
                     // As with FullRecoveries, only the first-generation pad reports this value.
                     // Pad 2 and Open Shell clear the field and return null on every read.
                     case (int)Enums.OperatingSystem.XentryDiagnosisPad:
-                        this._lastFullRecovery = this._lastFullRecovery
-                                                 ?? (this._lastFullRecovery =
-                                                     this._valueHelper.GetLastFullRecoveryDateAndTime());
+                        this._lastFullRecovery ??= this._valueHelper.GetLastFullRecoveryDateAndTime();
                         break;
 
                     case (int)Enums.OperatingSystem.XentryDiagnosisPad2:
@@ -935,9 +931,7 @@ namespace MonitoringService.Entities
                 switch (this._diagnosisPlatformApiHelper.PlatformId)
                 {
                     case (int)Enums.OperatingSystem.XentryDiagnosisPad:
-                        this._systemIdRecoveries = this._systemIdRecoveries
-                                                   ?? (this._systemIdRecoveries =
-                                                       this._valueHelper.GetSystemIdRecoveryCounter());
+                        this._systemIdRecoveries ??= this._valueHelper.GetSystemIdRecoveryCounter();
                         break;
 
                     case (int)Enums.OperatingSystem.XentryDiagnosisPad2:
@@ -1032,9 +1026,7 @@ namespace MonitoringService.Entities
                 switch (this._diagnosisPlatformApiHelper.PlatformId)
                 {
                     case (int)Enums.OperatingSystem.XentryDiagnosisPad:
-                        this._validRecoveryPartition = this._validRecoveryPartition
-                                                       ?? (this._validRecoveryPartition =
-                                                           this._valueHelper.RecoveryPartitionIsValid());
+                        this._validRecoveryPartition ??= this._valueHelper.RecoveryPartitionIsValid();
                         break;
 
                     case (int)Enums.OperatingSystem.XentryDiagnosisPad2:
@@ -1121,10 +1113,9 @@ namespace MonitoringService.Entities
 
                 // The XENTRY application setting is taken from the settings captured at
                 // construction.
-                this._xentryLink = this._xentryLink ??
-                                   (this._xentryLink = this._valueHelper.CheckXentryLink(
-                                       this._diagnosisPlatformApiHelper,
-                                       this._currentAppSettings.XentryApplication));
+                this._xentryLink ??= this._valueHelper.CheckXentryLink(
+                    this._diagnosisPlatformApiHelper,
+                    this._currentAppSettings.XentryApplication);
 
                 return this._xentryLink;
             }
@@ -1272,10 +1263,8 @@ namespace MonitoringService.Entities
                         // The service name comes from the app settings captured at construction.
                         // Once a state has been cached, it is not refreshed for the lifetime of
                         // this instance.
-                        this._xusServiceState = this._xusServiceState ??
-                                                (this._xusServiceState =
-                                                    this._serviceControllerHelper.GetServiceState(this._currentAppSettings
-                                                        .XentryUpdateServiceLightName));
+                        this._xusServiceState ??= this._serviceControllerHelper.GetServiceState(
+                            this._currentAppSettings.XentryUpdateServiceLightName);
                         break;
                 }
 

@@ -282,12 +282,12 @@ namespace MonitoringService.Infrastructure
                 // The API value is taken as Unix seconds and converted to local time, e.g. 0
                 // becomes 1970-01-01 00:00 UTC shifted to the machine's zone. An out-of-range
                 // value throws inside FromUnixTimeSeconds and yields null.
-                return (DateTimeOffset.FromUnixTimeSeconds(_diagnosisApi.GetInstallationDate())).LocalDateTime;
+                return DateTimeOffset.FromUnixTimeSeconds(_diagnosisApi.GetInstallationDate()).LocalDateTime;
             }
             catch (Exception e)
             {
                 Logger.Error("Error @ _platformApi.GetReleaseInstallationDate:  " + e.Message);
-                return (null);
+                return null;
             }
         }
 
@@ -581,7 +581,7 @@ namespace MonitoringService.Infrastructure
             catch (Exception e)
             {
                 Logger.Error("Error @ _diagnosisApi.GetAllAddonsInstalledDate:  " + e.Message);
-                return (-1);
+                return -1;
             }
         }
         #endregion

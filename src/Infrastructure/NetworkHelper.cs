@@ -39,7 +39,7 @@ namespace MonitoringService.Infrastructure
                 {
                     if (this._currentProxyConfiguration == null)
                     {
-                        this._currentProxyConfiguration = this._currentProxyConfiguration = Network.GetCurrentDesktopUserProxyConfiguration();
+                        this._currentProxyConfiguration = Network.GetCurrentDesktopUserProxyConfiguration();
                     }
                 }
                 catch (Exception e)
@@ -87,12 +87,10 @@ namespace MonitoringService.Infrastructure
             {
                 // The host string and port form a http URI; a malformed address throws
                 // UriFormatException below.
-                WebProxy webProxy = new WebProxy(proxy.Address, proxy.Port)
+                return new WebProxy(proxy.Address, proxy.Port)
                 {
                     Credentials = new NetworkCredential(proxy.UserName, proxy.Password)
                 };
-
-                return webProxy;
             }
             catch (UriFormatException uriFormatException)
             {
@@ -213,7 +211,7 @@ namespace MonitoringService.Infrastructure
             {
                 var proxy = Network.GetProxy(url);
 
-                Logger.Debug("Network API '" + "GetProxy" + "' returned '" + proxy + "'");
+                Logger.Debug("Network API 'GetProxy' returned '" + proxy + "'");
 
                 // Returns a copy, so callers never get the platform's own object; a null result
                 // becomes an empty Proxy instead of null.

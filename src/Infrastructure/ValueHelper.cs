@@ -51,10 +51,8 @@ namespace MonitoringService.Infrastructure
             {
                 if (Directory.Exists(_currentAppSettings.WindowsBSODPath))
                 {
-                    string[] files;
-
                     // Get all files inside the directory
-                    files = Directory.GetFiles(_currentAppSettings.WindowsBSODPath);
+                    var files = Directory.GetFiles(_currentAppSettings.WindowsBSODPath);
 
                     // Get file with recent creating datetime
                     foreach (var fileName in files)
@@ -103,7 +101,7 @@ namespace MonitoringService.Infrastructure
                     // Check accessibility
                     try
                     {
-                        var xentryFile = new FileInfo(xentryPath);
+                        new FileInfo(xentryPath);
                     }
                     catch (Exception exc)
                     {
@@ -169,7 +167,7 @@ namespace MonitoringService.Infrastructure
 
                 foreach (var o in searcher.Get())
                 {
-                    foreach (PropertyData p in ((ManagementObject)o).Properties)
+                    foreach (PropertyData p in o.Properties)
                     {
                         string name = p.Name;
 
@@ -306,13 +304,13 @@ namespace MonitoringService.Infrastructure
                         break;
                     default:
 
-                        Logger.Info($"No RDS configured, will return fallback value '{-1}'");
+                        Logger.Info($"No RDS configured, will return fallback value '-1'");
                         return -1;
                 }
             }
             catch (Exception ex)
             {
-                Logger.Error($"Error @{MethodBase.GetCurrentMethod()?.Name}:  {ex.Message}. Will return fallback value '{-2}' (rds offline).", ex);
+                Logger.Error($"Error @{MethodBase.GetCurrentMethod()?.Name}:  {ex.Message}. Will return fallback value '-2' (rds offline).", ex);
                 result = -2;
             }
 
@@ -482,10 +480,8 @@ namespace MonitoringService.Infrastructure
 
                 if (Directory.Exists(_currentAppSettings.RecoveryDirectory))
                 {
-                    string[] allRecoveryFiles;
-
                     // Get all files inside the directory
-                    allRecoveryFiles = Directory.GetFiles(_currentAppSettings.RecoveryDirectory);
+                    var allRecoveryFiles = Directory.GetFiles(_currentAppSettings.RecoveryDirectory);
 
                     // Get files with a "valid" pattern
                     foreach (var fileName in allRecoveryFiles)
@@ -818,9 +814,7 @@ namespace MonitoringService.Infrastructure
         {
             try
             {
-                var fileVersion = FileVersionInfo.GetVersionInfo(assemblyPath).FileVersion?.Trim('"');
-
-                return fileVersion;
+                return FileVersionInfo.GetVersionInfo(assemblyPath).FileVersion?.Trim('"');
             }
             catch (FileNotFoundException fileNotFoundException)
             {

@@ -11,24 +11,20 @@ namespace MonitoringService.DataTransferObjects.Converter
     {
         public string SerializeDto(SensorDataDto sensorDataDto)
         {
-            var body = JsonConvert.SerializeObject(sensorDataDto, new JsonSerializerSettings
+            return JsonConvert.SerializeObject(sensorDataDto, new JsonSerializerSettings
             {
                 DateTimeZoneHandling = DateTimeZoneHandling.RoundtripKind,
                 NullValueHandling = NullValueHandling.Ignore
             });
-
-            return body;
         }
 
         public string SerializeEntity(ISensorData sensorDataEntity)
         {
-            var body = JsonConvert.SerializeObject(sensorDataEntity, new JsonSerializerSettings
+            return JsonConvert.SerializeObject(sensorDataEntity, new JsonSerializerSettings
             {
                 DateTimeZoneHandling = DateTimeZoneHandling.RoundtripKind,
                 NullValueHandling = NullValueHandling.Ignore
             });
-
-            return body;
         }
     }
 }

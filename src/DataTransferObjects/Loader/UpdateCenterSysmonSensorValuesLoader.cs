@@ -110,7 +110,7 @@ namespace MonitoringService.DataTransferObjects.Loader
 					}
 					catch (Exception e)
 					{
-						Logger.Warn($"Could not add '{"Systemupdate_Error"}' item.", e);
+						Logger.Warn("Could not add 'Systemupdate_Error' item.", e);
 					}
 				}
 
@@ -130,7 +130,7 @@ namespace MonitoringService.DataTransferObjects.Loader
 					}
 					catch (Exception e)
 					{
-						Logger.Warn($"Could not add '{"Systemupdate_Finish"}' item.", e);
+						Logger.Warn("Could not add 'Systemupdate_Finish' item.", e);
 					}
 				}
 
@@ -138,13 +138,11 @@ namespace MonitoringService.DataTransferObjects.Loader
 				{
 					try
 					{
-						string type = values[8];
-						SystemUpdateType? systemType = ConvertStringToSystemUpdateType(type);
 						downloadStartedList.Add(
 							new UpdateCenterSysmonIncoming(
 								uuid: values[6],
 								timestamp: ConvertStringToLocalDateTime(values[1]),
-								type: systemType,
+								type: ConvertStringToSystemUpdateType(values[8]),
 								updateId: values[10],
 								result: SystemUpdateResult.None,
 								errorCode: null,
@@ -152,7 +150,7 @@ namespace MonitoringService.DataTransferObjects.Loader
 					}
 					catch (Exception e)
 					{
-						Logger.Warn($"Could not add '{"Download_Started"}' item.", e);
+						Logger.Warn("Could not add 'Download_Started' item.", e);
 					}
 				}
 			}
@@ -160,14 +158,14 @@ namespace MonitoringService.DataTransferObjects.Loader
 			// Only finish and error entries become reports. Download lines supply only type and
 			// update id.
 			var reports = new List<UpdateCenterSysmonIncoming>();
-			foreach (var systemUpdate in systemUpdateReportList.AsReadOnly())
+			foreach (var systemUpdate in systemUpdateReportList)
 			{
 				try
 				{
 					// Find returns the first match, so duplicate download lines for one uuid use
 					// the earliest. With no match, item is null and the catch below skips the
 					// report.
-					var item = downloadStartedList.Find((e => e.Uuid.Equals(systemUpdate.Uuid)));
+					var item = downloadStartedList.Find(e => e.Uuid.Equals(systemUpdate.Uuid));
 					reports.Add(new UpdateCenterSysmonIncoming(
 						uuid: systemUpdate.Uuid,
 						timestamp: systemUpdate.Timestamp,
@@ -183,7 +181,7 @@ namespace MonitoringService.DataTransferObjects.Loader
 				}
 				catch (Exception e)
 				{
-					Logger.Error($"Could not combine scan results to assemble 'result' entity.", e);
+					Logger.Error("Could not combine scan results to assemble 'result' entity.", e);
 					Logger.Warn($"Will skip entry {systemUpdate.Uuid}");
 				}
 			}

@@ -11,7 +11,7 @@ namespace MonitoringService.DataTransferObjects.Mapper
     {
         public SensorDataDto FromEntity(ISensorData entity)
         {
-            var dto = new SensorDataDto(entity.AddAdminExists, 
+            return new SensorDataDto(entity.AddAdminExists, 
                                         entity.AddOnIssues, 
                                         entity.AddOnTopicality, 
                                         entity.AppType, 
@@ -87,7 +87,6 @@ namespace MonitoringService.DataTransferObjects.Mapper
                                         entity.ProxyAddressAndPort,
                                         entity.ProxyBypassList,
                                         entity.AssemblyNameAndVersion);
-            return dto;
         }
     }
 }
