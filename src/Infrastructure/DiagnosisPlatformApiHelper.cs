@@ -298,10 +298,10 @@ namespace MonitoringService.Infrastructure
         public string GetReleaseString()
         {
             // Stays null when either catch runs, which makes the method return an empty string.
-            DiagnosisReleaseInfo releaseString = null;
+            DiagnosisReleaseInfo releaseInfo = null;
             try
             {
-                releaseString = _diagnosisApi.GetRelease();
+                releaseInfo = _diagnosisApi.GetRelease();
             }
             catch (DiagnosisReleaseInfoException exc)
             {
@@ -313,9 +313,9 @@ namespace MonitoringService.Infrastructure
                 Logger.Error("Error @ _diagnosisApi.GetRelease:  " + e.Message);
             }
 
-            if (releaseString != null)
+            if (releaseInfo != null)
             {
-                return releaseString.ReleaseStringFull;
+                return releaseInfo.ReleaseStringFull;
             }
 
             return string.Empty;

@@ -215,10 +215,10 @@ namespace MonitoringService.Infrastructure
 
                 // Returns a copy, so callers never get the platform's own object; a null result
                 // becomes an empty Proxy instead of null.
-                Proxy proxyReturn;
+                Proxy proxyCopy;
                 if (proxy != null)
                 {
-                    proxyReturn = new Proxy
+                    proxyCopy = new Proxy
                     {
                         Address = proxy.Address,
                         Password = proxy.Password,
@@ -228,12 +228,12 @@ namespace MonitoringService.Infrastructure
                 }
                 else
                 {
-                    proxyReturn = new Proxy();
+                    proxyCopy = new Proxy();
                 }
 
-                Logger.Debug("Received proxy for url '" + url + "':" + Environment.NewLine + "'" + proxyReturn + "'");
+                Logger.Debug("Received proxy for url '" + url + "':" + Environment.NewLine + "'" + proxyCopy + "'");
 
-                return proxyReturn;
+                return proxyCopy;
             }
             catch (Exception e)
             {

@@ -28,8 +28,8 @@ namespace MonitoringService.Infrastructure
             {
                 // Reading Status throws InvalidOperationException for an unknown service name,
                 // which yields 2.
-                using var sc = new ServiceController(serviceName);
-                return sc.Status == ServiceControllerStatus.Running ? 0 : 1;
+                using var serviceController = new ServiceController(serviceName);
+                return serviceController.Status == ServiceControllerStatus.Running ? 0 : 1;
             }
             catch (Exception e)
             {

@@ -352,8 +352,8 @@ namespace MonitoringService.Infrastructure
             {
                 if (Directory.Exists(_currentAppSettings.RecoveryDirectory))
                 {
-                    var youngestRecoveryDateResult = new DateTime(2000, 1, 1);
-                    var youngestRecoveryDate = new DateTime(2000, 1, 1);
+                    var noRecoveryDate = new DateTime(2000, 1, 1);
+                    var youngestRecoveryDate = noRecoveryDate;
 
                     // Get all files inside the directory
                     string[] allRecoveryFiles = Directory.GetFiles(_currentAppSettings.RecoveryDirectory);
@@ -382,7 +382,7 @@ namespace MonitoringService.Infrastructure
                     }
 
                     // Return "null" if no fitting file was found
-                    if (youngestRecoveryDate.Equals(youngestRecoveryDateResult))
+                    if (youngestRecoveryDate.Equals(noRecoveryDate))
                     {
                         return null;
                     }
@@ -604,16 +604,16 @@ namespace MonitoringService.Infrastructure
 
         public long GetSizeSystemDrive()
         {
-            string scope = @"SELECT * FROM Win32_DiskDrive  WHERE Name like '%PHYSICALDRIVE0%'";
+            string query = @"SELECT * FROM Win32_DiskDrive  WHERE Name like '%PHYSICALDRIVE0%'";
 
             try
             {
-                var searcher = new ManagementObjectSearcher(scope);
+                var searcher = new ManagementObjectSearcher(query);
                 long size = 0;
 
-                foreach (ManagementObject wmi_HD in searcher.Get())
+                foreach (ManagementObject diskDrive in searcher.Get())
                 {
-                    size += long.Parse(wmi_HD["Size"].ToString());
+                    size += long.Parse(diskDrive["Size"].ToString());
                 }
 
                 return size;
@@ -695,8 +695,8 @@ namespace MonitoringService.Infrastructure
                 Logger.Info($"The local time zone Display Name is {localTimeZone.DisplayName}.");
                 Logger.Info($"Its BaseUtcOffset is {localTimeZone.BaseUtcOffset}.");
 
-                var value1 = localTimeZone.DisplayName.IndexOf(")");
-                var utcOffset = localTimeZone.DisplayName.Substring(1, value1 - 1);
+                var closingParenthesisIndex = localTimeZone.DisplayName.IndexOf(")");
+                var utcOffset = localTimeZone.DisplayName.Substring(1, closingParenthesisIndex - 1);
 
                 Logger.Info($"UTC offset is {utcOffset}.");
 

@@ -24,9 +24,9 @@ namespace MonitoringService.Infrastructure
 
             try
             {
-                var moSearch = new ManagementObjectSearcher(scope, queryString);
+                var searcher = new ManagementObjectSearcher(scope, queryString);
 
-                foreach (ManagementObject o in moSearch.Get())
+                foreach (ManagementObject o in searcher.Get())
                 {
                     var value = o[queryObject];
                     // Instances without a value are skipped, so they leave no empty slot in the

@@ -42,9 +42,9 @@ namespace MonitoringService.DataTransferObjects.Converter
             var fileNameAndSize = new List<FileNameAndSizeDto>();
             if (dto.DocumentQuota?.FileNameAndSize != null)
             {
-                foreach (var fileByteAndSize in dto.DocumentQuota.FileNameAndSize)
+                foreach (var fileNameAndSizeEntry in dto.DocumentQuota.FileNameAndSize)
                 {
-                    fileNameAndSize.Add(new FileNameAndSizeDto(fileByteAndSize.Name, fileByteAndSize.Length));
+                    fileNameAndSize.Add(new FileNameAndSizeDto(fileNameAndSizeEntry.Name, fileNameAndSizeEntry.Length));
                 }
             }
             // Scalar quota values pass through as null when DocumentQuota is absent; the three

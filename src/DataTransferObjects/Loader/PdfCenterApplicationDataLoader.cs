@@ -48,12 +48,11 @@ namespace MonitoringService.DataTransferObjects.Loader
 					CreateNoWindow         = true,
 					WindowStyle            = ProcessWindowStyle.Hidden
 				};
-				// Fixed argument passed to the executable. Its meaning is defined by that
-				// executable.
-				var arguments = new List<string> { "PC-8989E" };
+				// An output that contains one of these texts is a faulty response.
+				var faultResponses = new List<string> { "PC-8989E" };
 				var processHelper = new ProcessHelper(new ProcessExtended());
-				// The 10 is passed to the helper as its limit, and the unit is set by the helper.
-				if (processHelper.RunProcess(new ProcessStartInfoWrap(pdfInfo), 10, arguments, out var response))
+				// The executable gets 10 seconds to answer.
+				if (processHelper.RunProcess(new ProcessStartInfoWrap(pdfInfo), 10, faultResponses, out var response))
 				{
 					Logger.Debug("Response from PDF Center: " + response);
 					return DeserializeObject(response);

@@ -104,10 +104,10 @@ namespace MonitoringService.DataTransferObjects.Mapper
 			{
 				// Example: "03-15-2021 14:30:00" is parsed as 15 March, 14:30 local, giving 13:30
 				// UTC on a UTC+1 machine.
-				var localDateUnivSpecZDateTime = DateTime.ParseExact(localDateTimeString, DateFormatPattern, CultureInfo.InvariantCulture);
-				Logger.Info("Original local date time: " + localDateUnivSpecZDateTime.ToString("u") + " (universal sortable format)");
+				var parsedLocalDateTime = DateTime.ParseExact(localDateTimeString, DateFormatPattern, CultureInfo.InvariantCulture);
+				Logger.Info("Original local date time: " + parsedLocalDateTime.ToString("u") + " (universal sortable format)");
 
-				DateTime universalTime = localDateUnivSpecZDateTime.ToUniversalTime();
+				DateTime universalTime = parsedLocalDateTime.ToUniversalTime();
 				Logger.Info("Converted local date time: " + universalTime.ToString("u") + " (universal sortable format)");
 				return universalTime;
 			}
