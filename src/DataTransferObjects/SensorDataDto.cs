@@ -7,13 +7,11 @@ using Entities;
 /// <summary>
 /// Reporting payload with opaque field names. K46 and K67 are absent, so the numbering is not
 /// contiguous and a K number must never be inferred from its position.
+/// Public readonly fields rather than properties; any serializer that reads only properties
+/// would leave them out.
 /// </summary>
 public class SensorDataDto
 {
-    /// <summary>
-    /// Public readonly fields rather than properties; any serializer that reads only properties
-    /// would leave them out.
-    /// </summary>
     public readonly bool? K01;
 
     public readonly int? K02;

@@ -6,6 +6,10 @@ namespace MonitoringService.Entities;
 /// </summary>
 public class SystemFileRecoveriesFile
 {
+    /// <summary>
+    /// The constructor takes errors first, but all three are plain ints, so a swapped argument
+    /// compiles silently.
+    /// </summary>
     public SystemFileRecoveriesFile(int numberOfErrors, int numberOfApplicationExecutions, int numberOfUses)
     {
         this.NumberOfErrors = numberOfErrors;
@@ -13,10 +17,6 @@ public class SystemFileRecoveriesFile
         this.NumberOfUses = numberOfUses;
     }
 
-    /// <summary>
-    /// The constructor takes errors first, but all three are plain ints, so a swapped argument
-    /// compiles silently.
-    /// </summary>
     public int NumberOfApplicationExecutions { get; }
 
     public int NumberOfErrors { get; }

@@ -13,16 +13,14 @@ namespace MonitoringService.Infrastructure
 {
     /// <summary>
     /// Class to wrap DPF API calls.
+    /// Every platform call below is caught and logged with the exception message; most methods
+    /// then return a fallback (empty string, null, -1 or -2) instead of throwing, so callers
+    /// must treat those values as "unknown".
     /// </summary>
     public class DiagnosisPlatformApiHelper : IDiagnosisPlatformApiHelper
     {
         #region Fields
 
-        /// <summary>
-        /// Every platform call below is caught and logged with the exception message; most methods
-        /// then return a fallback (empty string, null, -1 or -2) instead of throwing, so callers
-        /// must treat those values as "unknown".
-        /// </summary>
         private static readonly ILog Logger = LogManager.GetLogger(typeof(DiagnosisPlatformApiHelper));
         /// <summary>
         /// Upper bound for the blocking wait in GetXusStateInformationProperties; the XUS state

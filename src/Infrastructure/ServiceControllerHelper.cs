@@ -9,10 +9,6 @@ namespace MonitoringService.Infrastructure
     /// </summary>
     public class ServiceControllerHelper
     {
-        /// <summary>
-        /// The return value is never null despite the nullable type: 0 running, 1 any other state,
-        /// 2 on any exception.
-        /// </summary>
         private static readonly ILog Logger = LogManager.GetLogger(typeof(ServiceControllerHelper));
 
         /// <summary>
@@ -22,6 +18,10 @@ namespace MonitoringService.Infrastructure
         /// <returns>0 if the service state is equal to <see cref="ServiceControllerStatus.Running"/>, 1 if the service
         /// was found but is in a different state or <c>2</c>. <c>2</c> will be returned if the service does not exist
         /// or an exception occurs during the check.</returns>
+        /// <remarks>
+        /// The return value is never null despite the nullable type: 0 running, 1 any other state,
+        /// 2 on any exception.
+        /// </remarks>
         public int? GetServiceState(string serviceName)
         {
             try
