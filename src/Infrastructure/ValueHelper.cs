@@ -274,7 +274,7 @@ namespace MonitoringService.Infrastructure
                         break;
                     default:
 
-                        Logger.Info($"No RDS configured, will return fallback value '-1'");
+                        Logger.Info("No RDS configured, will return fallback value '-1'");
                         return "-1";
                 }
             }
@@ -304,7 +304,7 @@ namespace MonitoringService.Infrastructure
                         break;
                     default:
 
-                        Logger.Info($"No RDS configured, will return fallback value '-1'");
+                        Logger.Info("No RDS configured, will return fallback value '-1'");
                         return -1;
                 }
             }
@@ -440,7 +440,7 @@ namespace MonitoringService.Infrastructure
                 return addOnHelper.MinifyList(addOns);
             }
 
-            Logger.Warn($"The DPAPI list of installed AddOns is empty.");
+            Logger.Warn("The DPAPI list of installed AddOns is empty.");
             return null;
         }
 

@@ -39,12 +39,9 @@ namespace MonitoringService.DataTransferObjects.Loader
 			{
 				// ToList parses every line here, so bad JSON lands in this catch. Blank lines
 				// become null and are filtered out later.
-				return File.ReadAllLines(filename).Select(line =>
-				{
-					return !string.IsNullOrWhiteSpace(line)
+				return File.ReadAllLines(filename).Select(line => !string.IsNullOrWhiteSpace(line)
 						? JsonConvert.DeserializeObject<ApplicationUsageSensorEntryDto>(line)
-						: null;
-				}).ToList();
+						: null).ToList();
 			}
 			catch (Exception e)
 			{

@@ -53,7 +53,7 @@ namespace MonitoringService.DataTransferObjects.Mapper
             }
             catch(Exception e)
             {
-                Logger.Warn($"Could not parse timestamp with exact format. Try to parse string again with unspecific format.");
+                Logger.Warn("Could not parse timestamp with exact format. Try to parse string again with unspecific format.");
                 Logger.Error(e.Message);
                 // If this fallback fails too, the result stays DateTime.MinValue and the entry is
                 // counted under year 1, hour 0.
