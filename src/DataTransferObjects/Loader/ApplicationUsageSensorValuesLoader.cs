@@ -23,7 +23,7 @@ namespace MonitoringService.DataTransferObjects.Loader
 			string applicationUsageLogFile, string applicationUsageLogTempFile, FileOperationHelper fileOperationHelper)
 		{
 			fileOperationHelper.CreateWorkingCopy(applicationUsageLogFile, applicationUsageLogTempFile);
-			var tempSensorEntries = DeserializeObject(applicationUsageLogTempFile).ToList();
+			var tempSensorEntries = DeserializeObject(applicationUsageLogTempFile);
 
 			// The application name is compared ignoring case. An entry without a name throws here,
 			// not in the reading catch block.
@@ -33,7 +33,7 @@ namespace MonitoringService.DataTransferObjects.Loader
 				.ToList();
 		}
 
-		private static IEnumerable<ApplicationUsageSensorEntryDto> DeserializeObject(string filename)
+		private static List<ApplicationUsageSensorEntryDto> DeserializeObject(string filename)
 		{
 			try
 			{

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Text.RegularExpressions;
 using Common.Logging;
 using MonitoringService.Enums;
@@ -23,10 +22,10 @@ namespace MonitoringService.DataTransferObjects.Loader
 		{
 			_pattern = canToolSensorApplicationStartPattern;
 			fileOperationHelper.CreateWorkingCopy(canToolSensorLogFile, canToolSensorLogTempFile);
-			SensorEntries = DeserializeObject(canToolSensorLogTempFile).ToList();
+			SensorEntries = DeserializeObject(canToolSensorLogTempFile);
 		}
 
-		private IEnumerable<CanToolSensorEntryDto> DeserializeObject(string filename)
+		private List<CanToolSensorEntryDto> DeserializeObject(string filename)
 		{
 			var sensorEntries = new List<CanToolSensorEntryDto>();
 			try

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using Common.Logging;
 using MonitoringService.Infrastructure;
 
@@ -18,10 +17,10 @@ namespace MonitoringService.DataTransferObjects.Loader
 		public HhtWinSensorValuesLoader(string hhtWinSensorLogFile, string hhtWinSensorLogTempFile, FileOperationHelper fileOperationHelper)
 		{
 			fileOperationHelper.CreateWorkingCopy(hhtWinSensorLogFile, hhtWinSensorLogTempFile);
-			SensorEntries = DeserializeObject(hhtWinSensorLogTempFile).ToList();
+			SensorEntries = DeserializeObject(hhtWinSensorLogTempFile);
 		}
 
-		private IEnumerable<HhtWinSensorEntryDto> DeserializeObject(string filename)
+		private List<HhtWinSensorEntryDto> DeserializeObject(string filename)
 		{
 			try
 			{

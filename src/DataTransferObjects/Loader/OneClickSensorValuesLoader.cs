@@ -19,10 +19,10 @@ namespace MonitoringService.DataTransferObjects.Loader
 		public OneClickSensorValuesLoader(string oneClickSensorLogFile, string oneClickSensorLogTempFile, FileOperationHelper fileOperationHelper)
 		{
 			fileOperationHelper.CreateWorkingCopy(oneClickSensorLogFile, oneClickSensorLogTempFile);
-			SensorEntries = DeserializeObject(oneClickSensorLogTempFile).ToList();
+			SensorEntries = DeserializeObject(oneClickSensorLogTempFile);
 		}
 
-		private IEnumerable<OneClickSensorEntryDto> DeserializeObject(string filename)
+		private List<OneClickSensorEntryDto> DeserializeObject(string filename)
 		{
 			try
 			{
