@@ -17,11 +17,7 @@ namespace MonitoringService.Infrastructure
         /// <param name="serviceName">The name of the service to get the state for.</param>
         /// <returns>0 if the service state is equal to <see cref="ServiceControllerStatus.Running"/>, 1 if the service
         /// was found but is in a different state or <c>2</c>. <c>2</c> will be returned if the service does not exist
-        /// or an exception occurs during the check.</returns>
-        /// <remarks>
-        /// The return value is never null despite the nullable type: 0 running, 1 any other state,
-        /// 2 on any exception.
-        /// </remarks>
+        /// or an exception occurs during the check. It is never null, despite the nullable type.</returns>
         public int? GetServiceState(string serviceName)
         {
             try
